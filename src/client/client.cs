@@ -11,7 +11,7 @@ namespace client
       Console.Write("\n ===================================\n");
 
       FileTransfer ft = new FileTransfer(
-        "http://fileservice.example/FileTransfer/FileTransferService.asmx"
+        args.Length > 0 ? args[0] : "http://fileservice.example/FileTransfer/FileTransferService.asmx"
       );
 
       // show the files the service offers
