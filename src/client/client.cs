@@ -22,9 +22,10 @@ namespace client
 
       // download one of them into local storage
 
-      string fileToGet = files[1];
-      // files[1] needs at least two names from the service, otherwise it throws
-      // IndexOutOfRangeException.
+      if (files.Length == 0)
+        return;
+      string fileToGet = files[Math.Min(1, files.Length - 1)];
+      // the second name where the service offers two or more, else the only one
       Console.Write("\n\n  Get file {0}\n", fileToGet);
 
       FileWriter writer = new FileWriter();
@@ -33,7 +34,8 @@ namespace client
       // Only the name part is kept, so directories in the server's name never change where the
       // file is saved.
       string fileName = Path.GetFileName(fileToGet);
-      writer.OpenBinaryFile(fileName);
+      if (!writer.OpenBinaryFile(fileName))
+        return;
       writer.Write(block);
       writer.CloseBinaryFile();
 
