@@ -32,7 +32,7 @@ namespace client
       // fileStorage ends in '/', so the name is appended directly; a storage path with no trailing
       // separator gets one added.
       if (!(fileStorage[end] == '/') & !(fileStorage[end] == '\\'))
-        name = @"../../../clientFileStorage//" + name;
+        name = fileStorage + "/" + name;
       else
         name = fileStorage + name;
       // A relative path resolves against the process's current directory, so where the file lands
