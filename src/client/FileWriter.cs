@@ -31,7 +31,7 @@ namespace client
       int end = fileStorage.Length - 1;
       // fileStorage ends in '/', so the name is appended directly; a storage path with no trailing
       // separator gets one added.
-      if (!(fileStorage[end] == '/') & !(fileStorage[end] == '\\'))
+      if (fileStorage[end] != '/' && fileStorage[end] != '\\')
         name = fileStorage + "/" + name;
       else
         name = fileStorage + name;
