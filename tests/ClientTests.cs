@@ -75,7 +75,7 @@ namespace tests
     [Fact]
     public void WithoutClientFileStorageEndsWithoutReportingTheFileReceived()
     {
-      RunClient(() => Directory.Delete("../../../clientFileStorage"));
+      RunClient(() => Directory.Delete(FileWriter.fileStorage));
 
       Assert.Contains("Could not find a part of the path", output);
       Assert.DoesNotContain("received file", output);
